@@ -78,18 +78,9 @@ namespace CYLEREL
             if (!File.Exists(viewUri))
             {
                 string newViewDefine = viewModel;
-                // Replace already substitutes every occurrence, so this loop only repeats when a
-                // viewName itself contains {viewName}, which would loop forever.
-                while (true)
+                if (newViewDefine.Contains("{viewName}"))
                 {
-                    if (newViewDefine.Contains("{viewName}"))
-                    {
-                        newViewDefine = newViewDefine.Replace("{viewName}", viewName);
-                    }
-                    else
-                    {
-                        break;
-                    }
+                    newViewDefine = newViewDefine.Replace("{viewName}", viewName);
                 }
                 File.WriteAllText(viewUri, newViewDefine);
                 result = true;
