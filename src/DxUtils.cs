@@ -77,12 +77,7 @@ namespace CYLEREL
             // An existing script is never overwritten, and the method returns false in that case.
             if (!File.Exists(viewUri))
             {
-                string newViewDefine = viewModel;
-                if (newViewDefine.Contains("{viewName}"))
-                {
-                    newViewDefine = newViewDefine.Replace("{viewName}", viewName);
-                }
-                File.WriteAllText(viewUri, newViewDefine);
+                File.WriteAllText(viewUri, viewModel.Replace("{viewName}", viewName));
                 result = true;
             }
             else
